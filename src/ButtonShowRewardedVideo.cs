@@ -1,0 +1,19 @@
+using UnityEngine;
+
+public class ButtonShowRewardedVideo : ButtonBase {
+
+    void Start()
+    {
+        SetText("Show Rewarded Video");
+    }
+
+	public override void OnClicked()
+	{
+        // Callback only logs the outcome; no reward is granted here.
+        TalroDor.Ads.Singleton<TalroDor.Ads.AdsManager>.instance.ShowRewardedVideo((obj) =>
+        {
+            print("rewarded video success ? ===> " + obj);
+            return;
+        });
+	}
+}
