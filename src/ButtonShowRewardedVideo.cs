@@ -10,7 +10,7 @@ public class ButtonShowRewardedVideo : ButtonBase {
 	public override void OnClicked()
 	{
         // Callback only logs the outcome; no reward is granted here.
-        TalroDor.Ads.Singleton<TalroDor.Ads.AdsManager>.instance.ShowRewardedVideo((obj) =>
+        AppAdvisory.Ads.AdsManager.instance.ShowRewardedVideo((obj) =>
         {
             print("rewarded video success ? ===> " + obj);
             return;
