@@ -9,8 +9,8 @@ public class SplashManager : MonoBehaviour {
 
 	void Start () {
 
-		// The next scene loads straight away in Start, with no delay or fade.
-		Application.LoadLevel (LoadLevelName);	
+		// The next scene loads after the delay and fade of LoadNextLevel.
+		StartCoroutine (LoadNextLevel (DelayTime));	
 	
 	}
 	

@@ -7,6 +7,15 @@ using Xunit;
 public class MenuTests : SceneTest {
 
 	[Fact]
+	public void SplashFadesThenLoadsTheMainMenu()
+	{
+		Open("Splash");
+		Assert.DoesNotContain("Scene MainMenu", Run("wait 2"));
+		Assert.True(Find("FadeInImage").activeSelf);
+		Assert.Contains("Scene MainMenu", Run("wait 2"));
+	}
+
+	[Fact]
 	public void PlayLoadsVehicleSelectionAfterTheAd()
 	{
 		Open("MainMenu");
