@@ -217,7 +217,7 @@ namespace UnityEngine
 
 		public static void Press(KeyCode k) => key = k;
 
-		/// <summary>Calls the method on every active script that has it; Start runs once, before the rest.</summary>
+		/// <summary>Calls the method on every active script that has it: Start only on scripts not yet started, any other only on started ones.</summary>
 		public static void Send(string method, params object[] args)
 		{
 			var scripts = scene.ToArray().Where(o => o.activeInHierarchy).SelectMany(o => o.GetComponents<MonoBehaviour>());
