@@ -10,9 +10,9 @@ public class ButtonShowRewardedVideo : ButtonBase {
 	public override void OnClicked()
 	{
         // Callback only logs the outcome; no reward is granted here.
-        AppAdvisory.Ads.AdsManager.instance.ShowRewardedVideo((obj) =>
+        AppAdvisory.Ads.AdsManager.instance.ShowRewardedVideo((success) =>
         {
-            print("rewarded video success ? ===> " + obj);
+            print("rewarded video success ? ===> " + success);
             return;
         });
 	}

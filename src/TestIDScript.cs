@@ -37,7 +37,7 @@ public class TestIDScript : MonoBehaviour {
 
 	public void showRewardedVideo()
 	{
-		AdsManager.instance.ShowRewardedVideo (Method);
+		AdsManager.instance.ShowRewardedVideo (RewardedVideoCallback);
 	}
 
 	public void showInterstitialAtStart()
@@ -51,7 +51,7 @@ public class TestIDScript : MonoBehaviour {
 	/// Callback for the rewarded video; it grants nothing and only logs whether the video
 	/// succeeded.
 	/// </summary>
-	void Method(bool success)
+	void RewardedVideoCallback(bool success)
 	{
 		if (success) {
 			Debug.Log ("in success of rewarded video");
